@@ -178,28 +178,28 @@ public class LevelCompletPage : MonoBehaviour
 		guiControl.buttoncalculations (star3.gameObject.guiTexture.pixelInset.width, star3.gameObject.guiTexture.pixelInset.height, 1280f, 480f);
 		star3.pixelInset = new Rect(0, 0, Screen.width/guiControl.ydashval, Screen.width/guiControl.zval);
 		//moeAnimation
-		iTween.MoveTo (bonusText.gameObject, iTween.Hash("x",_bonusTextPos.x,"y",_bonusTextPos.y,"time",0.4,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo (mission.gameObject, iTween.Hash("x",_missionPos.x,"y",_missionPos.y,"time",0.4,"delay",0.5,"esetype","easeOutQuint"));
-		iTween.MoveTo (complete.gameObject, iTween.Hash("x",_CompletePos.x,"y",_CompletePos.y,"time",0.4,"delay",0.5,"esetype","easeOutQuint"));
+		iTween.MoveTo (bonusText.gameObject, iTween.Hash("x",_bonusTextPos.x,"y",_bonusTextPos.y,"time",0.4,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo (mission.gameObject, iTween.Hash("x",_missionPos.x,"y",_missionPos.y,"time",0.4,"delay",0.5,"easetype","easeOutQuint"));
+		iTween.MoveTo (complete.gameObject, iTween.Hash("x",_CompletePos.x,"y",_CompletePos.y,"time",0.4,"delay",0.5,"easetype","easeOutQuint"));
 		// Home and retry end at fixed x values rather than their saved x, so their scene placement
 		// only sets y.
-		iTween.MoveTo (homeBtn.gameObject, iTween.Hash("x",0.1,"y",_homePos.y,"time",0.4,"delay",1,"esetype","easeOutQuint"));
-		iTween.MoveTo (moregameBtn.gameObject, iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",1.1,"esetype","easeOutQuint"));
-		iTween.MoveTo (retryBtn.gameObject, iTween.Hash("x",0.14,"y",_retryPos.y,"time",0.4,"delay",0.9,"esetype","easeOutQuint"));
-		iTween.MoveTo (nextLevelBtn.gameObject, iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.5,"delay",0.8,"esetype","easeOutQuint"));
-		iTween.MoveTo (star1.gameObject, iTween.Hash("x",_Star1Pos.x,"y",_Star1Pos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
-		iTween.MoveTo (star2.gameObject, iTween.Hash("x",_Star2Pos.x,"y",_Star2Pos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
-		iTween.MoveTo (star3.gameObject, iTween.Hash("x",_Star3Pos.x,"y",_Star3Pos.y,"time",0.4,"delay",1.2,"esetype","easeOutQuint"));
+		iTween.MoveTo (homeBtn.gameObject, iTween.Hash("x",0.1,"y",_homePos.y,"time",0.4,"delay",1,"easetype","easeOutQuint"));
+		iTween.MoveTo (moregameBtn.gameObject, iTween.Hash("x",_morePos.x,"y",_morePos.y,"time",0.4,"delay",1.1,"easetype","easeOutQuint"));
+		iTween.MoveTo (retryBtn.gameObject, iTween.Hash("x",0.14,"y",_retryPos.y,"time",0.4,"delay",0.9,"easetype","easeOutQuint"));
+		iTween.MoveTo (nextLevelBtn.gameObject, iTween.Hash("x",_nextBtnPos.x,"y",_nextBtnPos.y,"time",0.5,"delay",0.8,"easetype","easeOutQuint"));
+		iTween.MoveTo (star1.gameObject, iTween.Hash("x",_Star1Pos.x,"y",_Star1Pos.y,"time",0.4,"delay",1.2,"easetype","easeOutQuint"));
+		iTween.MoveTo (star2.gameObject, iTween.Hash("x",_Star2Pos.x,"y",_Star2Pos.y,"time",0.4,"delay",1.2,"easetype","easeOutQuint"));
+		iTween.MoveTo (star3.gameObject, iTween.Hash("x",_Star3Pos.x,"y",_Star3Pos.y,"time",0.4,"delay",1.2,"easetype","easeOutQuint"));
 
 		// These share buttons only take a target x; y keeps its scene value.
 		iTween.MoveTo (faceBook.gameObject, 
-		               iTween.Hash ("x", 0.72, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
+		               iTween.Hash ("x", 0.72, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
 		iTween.MoveTo (Btn_Watsaap.gameObject, 
-		               iTween.Hash ("x", 0.8568166, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
+		               iTween.Hash ("x", 0.8568166, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
 		iTween.MoveTo (Btn_FBm.gameObject, 
-		               iTween.Hash ("x", 0.7868166, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
+		               iTween.Hash ("x", 0.7868166, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
 		iTween.MoveTo (Btn_Twit.gameObject, 
-		               iTween.Hash ("x", 0.9268166, "time", 0.4, "delay", 0.5, "esetype", "easeOutQuint"));
+		               iTween.Hash ("x", 0.9268166, "time", 0.4, "delay", 0.5, "easetype", "easeOutQuint"));
 
 
 

@@ -146,7 +146,6 @@ public class LevelCompletPage : MonoBehaviour
 
 		nextLevelBtn = GameObject.Find("NextLevelBtn").guiTexture;
 		_nextBtnPos = nextLevelBtn.transform.position;
-		_nextBtnPos = nextLevelBtn.transform.position;
 		// Starts one unit right of its place and slides in from the right.
 		nextLevelBtn.transform.position = new Vector3(_nextBtnPos.x+1 , _nextBtnPos.y,_nextBtnPos.z);
 
